@@ -73,11 +73,12 @@ namespace pwdGenerator.Tests {
         public void GenerateDrawsOnlyFromTheSetsThatAreOn() {
             string screen = Run("generate", "", "3", "6", "size", "100", "generate", "", "3", "6");
             string[] passwords = Passwords(screen);
+            Func<char, bool> georgian = c => c >= 'ა' && c <= 'ჰ';
             Assert.Equal("", passwords[0]);
             Assert.Equal(100, passwords[1].Length);
-            Assert.All(passwords[1], c => Assert.True(char.IsAsciiDigit(c) || (c >= 'ა' && c <= 'ჰ'), "unexpected " + c));
+            Assert.All(passwords[1], c => Assert.True(char.IsAsciiDigit(c) || georgian(c), "unexpected " + c));
             Assert.Contains(passwords[1], char.IsAsciiDigit);
-            Assert.Contains(passwords[1], c => c >= 'ა' && c <= 'ჰ');
+            Assert.Contains(passwords[1], c => georgian(c));
         }
 
         [Fact]
