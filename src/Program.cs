@@ -52,8 +52,7 @@ namespace pwdGenerator {
                 // Each character is drawn independently with replacement, so repeats are allowed
                 // and a zero or negative size gives an empty password.
                 while (res.Length < size) {  //creating the password
-                    int Index = NextIndex(rnd, chars.Length);
-                    res.Append(chars[Index]);
+                    res.Append(chars[NextIndex(rnd, chars.Length)]);
                 }
             }
             return res.ToString();  //sending it to main
