@@ -64,7 +64,7 @@ namespace pwdGenerator {
         /// </summary>
         private static int NextIndex(RandomNumberGenerator rng, int max) {
             byte[] buf = new byte[4];
-            // Bytes give 2^32-1+1 values; limit is the largest multiple of max not above
+            // Four bytes give 2^32 values; limit is the largest multiple of max not above
             // uint.MaxValue, so values at or past it are redrawn and value % max is unbiased. For
             // max 10, limit is 4294967290 and 4294967290..4294967295 are rejected.
             uint limit = uint.MaxValue - (uint.MaxValue % (uint)max);
